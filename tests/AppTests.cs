@@ -93,6 +93,17 @@ namespace IDTemplate.Tests
         }
 
         [Fact]
+        public void VisitingOpensTheCameraViewWhichTakesAPhoto()
+        {
+            ((MainPage)app.RootFrame.Content).visiting.RaiseTap();
+            ((Visiting)app.RootFrame.Content).image1.RaiseTap();
+            Camview page = (Camview)app.RootFrame.Content;
+            page.image1.RaiseTap();
+            Answer<CameraCaptureTask>(3);
+            Assert.Equal(3, Size(page.image1.Source));
+        }
+
+        [Fact]
         public void CancelChangesNothingAndATapWhileAChooserIsOpenShowsAnError()
         {
             ((MainPage)app.RootFrame.Content).business.RaiseTap();
