@@ -1,5 +1,4 @@
-// Does the phone's part for IDTemplate: starts the app on MainPage, prints each page and passes on the
-// user's taps and typing, and the photos that the user picks or shoots.
+// Does the phone's part for IDTemplate: passes on the user's taps, typing and photos, and prints each page.
 using System;
 using System.IO;
 using System.Linq;
@@ -33,9 +32,11 @@ namespace Emulator
                     ChooserBase.Answer(new MemoryStream(File.ReadAllBytes(file)));
                 else if (line == "cancel")
                     ChooserBase.Answer(null);
+                else if (line == "unload")
+                    app.RootFrame.Unload();
                 else
                 {
-                    Console.WriteLine("commands: tap NAME, type NAME TEXT, pick FILE, cancel");
+                    Console.WriteLine("commands: tap NAME, type NAME TEXT, pick FILE, cancel, unload");
                     continue;
                 }
                 Print(app);

@@ -1,10 +1,11 @@
-// Stand-in for the Windows Phone 8 SDK's Microsoft.Phone: pages and their frame, the app's service and the
-// photo choosers, with only the members that IDTemplate and examples/Emulator call.
+// Stand-in for the Windows Phone 8 SDK's Microsoft.Phone: only the members that IDTemplate and the Emulator call.
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows;
 using System.Windows.Navigation;
+using Microsoft.Phone.Tasks;
 
 namespace Microsoft.Phone.Controls
 {
@@ -38,6 +39,14 @@ namespace Microsoft.Phone.Controls
             Content = page;
             page.NavigationService = new NavigationService(this);
             Navigated?.Invoke(this, new NavigationEventArgs());
+        }
+
+        // The app is unloaded while a chooser is open and comes back: the new page's chooser gets the answer.
+        public void Unload()
+        {
+            FieldInfo field = Content.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).FirstOrDefault(f => f.GetValue(Content) == ChooserBase.Open);
+            Navigate(new Uri(Content.GetType().Name + ".xaml", UriKind.Relative));
+            ChooserBase.Open = (ChooserBase)field?.GetValue(Content);
         }
     }
 }
@@ -93,7 +102,7 @@ namespace Microsoft.Phone.Tasks
     // answers it later.
     public class ChooserBase
     {
-        public static ChooserBase Open { get; private set; }
+        public static ChooserBase Open { get; internal set; }
 
         public event EventHandler<PhotoResult> Completed;
 

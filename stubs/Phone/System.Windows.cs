@@ -1,5 +1,5 @@
 // Stand-in for Silverlight's System.Windows on Windows Phone 8: only the members that IDTemplate, the
-// markup compiler's stand-in and examples/Emulator call. Nothing is drawn: the controls hold their state.
+// markup compiler's stand-in and examples/Emulator call.
 using System.Collections.Generic;
 using System.IO;
 using Microsoft.Phone.Controls;

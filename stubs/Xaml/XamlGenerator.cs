@@ -1,5 +1,5 @@
 // Stand-in for the Windows Phone XAML markup compiler: for each .xaml view, emits the partial class of its
-// x:Class, with an internal field for each x:Name and the InitializeComponent() that builds the elements.
+// x:Class, with an internal field for each element and the InitializeComponent() that builds them.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -16,7 +16,7 @@ namespace Xaml
 
         public void Initialize(IncrementalGeneratorInitializationContext context)
         {
-            var views = context.AdditionalTextsProvider.Where(file => file.Path.EndsWith(".xaml")).Combine(context.CompilationProvider);
+            var views = context.AdditionalTextsProvider.Combine(context.CompilationProvider);
             context.RegisterSourceOutput(views, (output, view) =>
             {
                 XElement root = XElement.Parse(view.Left.GetText().ToString());
@@ -35,16 +35,10 @@ namespace Xaml
                 string xmlns = element.Name.NamespaceName;
                 string type = (xmlns.StartsWith("clr-namespace:") ? xmlns.Substring(14).Split(';')[0] : "System.Windows.Controls") + "." + element.Name.LocalName;
                 string variable = Variable(element, elements);
-                if (element.Attribute(X + "Name") == null)
-                {
-                    body.AppendLine($"            var {variable} = new global::{type}();");
-                }
-                else
-                {
-                    fields.AppendLine($"        internal global::{type} {variable};");
-                    body.AppendLine($"            {variable} = new global::{type}();");
+                fields.AppendLine($"        internal global::{type} {variable};");
+                body.AppendLine($"            {variable} = new global::{type}();");
+                if (element.Attribute(X + "Name") != null)
                     body.AppendLine($"            {variable}.Name = \"{variable}\";");
-                }
                 INamedTypeSymbol symbol = compilation.GetTypeByMetadataName(type);
                 foreach (XAttribute attribute in element.Attributes().Where(a => a.Name.Namespace == XNamespace.None))
                 {
