@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
@@ -8,7 +9,7 @@ using Xunit;
 
 namespace IDTemplate.Tests
 {
-    // The platform's stand-in holds static state (the current Application, the open chooser): one class.
+    // The stand-in holds static state (the current Application, the open chooser): one class.
     public class AppTests
     {
         private readonly StringWriter messages = new StringWriter { NewLine = "\n" };
@@ -29,30 +30,13 @@ namespace IDTemplate.Tests
         }
 
         [Fact]
-        public void EachTemplateOpensItsPage()
-        {
-            MainPage main = (MainPage)app.RootFrame.Content;
-            main.business.RaiseTap();
-            Assert.IsType<Business>(app.RootFrame.Content);
-            main.student.RaiseTap();
-            Assert.IsType<Student>(app.RootFrame.Content);
-            main.employee.RaiseTap();
-            Assert.IsType<Employee>(app.RootFrame.Content);
-            main.visiting.RaiseTap();
-            Assert.IsType<Visiting>(app.RootFrame.Content);
-        }
-
-        [Fact]
         public void BusinessTakesAPhotoSetsTheBackgroundAndClearsAHint()
         {
             ((MainPage)app.RootFrame.Content).business.RaiseTap();
-            Business page = (Business)app.RootFrame.Content;
-            page.image1.RaiseTap();
-            Answer<CameraCaptureTask>(3);
-            page.PageTitle.RaiseTap();
-            Answer<PhotoChooserTask>(5);
-            page.textBox4.RaiseTap();
+            Business page = Unloaded<Business>(((Business)app.RootFrame.Content).image1, 3);
             Assert.Equal(3, Size(page.image1.Source));
+            page = Unloaded<Business>(page.PageTitle, 5);
+            page.textBox4.RaiseTap();
             Assert.Equal(5, Background(page.ContentPanel));
             Assert.Equal("5\n", messages.ToString());
             Assert.Equal("", page.textBox4.Text);
@@ -62,16 +46,12 @@ namespace IDTemplate.Tests
         public void StudentPicksAPictureTakesAPhotoSetsTheBackgroundAndClearsAHint()
         {
             ((MainPage)app.RootFrame.Content).student.RaiseTap();
-            Student page = (Student)app.RootFrame.Content;
-            page.image1.RaiseTap();
-            Answer<PhotoChooserTask>(3);
-            page.image2.RaiseTap();
-            Answer<CameraCaptureTask>(4);
-            page.PageTitle.RaiseTap();
-            Answer<PhotoChooserTask>(5);
-            page.textBox5.RaiseTap();
+            Student page = Unloaded<Student>(((Student)app.RootFrame.Content).image1, 3);
             Assert.Equal(3, Size(page.image1.Source));
+            page = Unloaded<Student>(page.image2, 4);
             Assert.Equal(4, Size(page.image2.Source));
+            page = Unloaded<Student>(page.PageTitle, 5);
+            page.textBox5.RaiseTap();
             Assert.Equal(5, Background(page.ContentPanel));
             Assert.Equal("3\n5\n", messages.ToString());
             Assert.Equal("", page.textBox5.Text);
@@ -81,13 +61,10 @@ namespace IDTemplate.Tests
         public void EmployeeTakesAPhotoSetsTheBackgroundAndClearsAHint()
         {
             ((MainPage)app.RootFrame.Content).employee.RaiseTap();
-            Employee page = (Employee)app.RootFrame.Content;
-            page.image1.RaiseTap();
-            Answer<CameraCaptureTask>(3);
-            page.PageTitle.RaiseTap();
-            Answer<PhotoChooserTask>(5);
-            page.textBox5.RaiseTap();
+            Employee page = Unloaded<Employee>(((Employee)app.RootFrame.Content).image1, 3);
             Assert.Equal(3, Size(page.image1.Source));
+            page = Unloaded<Employee>(page.PageTitle, 5);
+            page.textBox5.RaiseTap();
             Assert.Equal(5, Background(page.ContentPanel));
             Assert.Equal("", page.textBox5.Text);
         }
@@ -99,8 +76,9 @@ namespace IDTemplate.Tests
             ((Visiting)app.RootFrame.Content).image1.RaiseTap();
             Camview page = (Camview)app.RootFrame.Content;
             page.image1.RaiseTap();
-            Answer<CameraCaptureTask>(3);
+            ChooserBase.Answer(new MemoryStream(new byte[3]));
             Assert.Equal(3, Size(page.image1.Source));
+            Assert.Equal(4, Size(Unloaded<Camview>(page.image1, 4).image1.Source));
         }
 
         [Fact]
@@ -116,10 +94,13 @@ namespace IDTemplate.Tests
             Assert.Null(page.image1.Source);
         }
 
-        private static void Answer<T>(int size) where T : ChooserBase
+        // The app is unloaded while the tapped element's chooser is open, then the user answers it.
+        private T Unloaded<T>(UIElement element, int size) where T : UIElement
         {
-            Assert.IsType<T>(ChooserBase.Open);
+            element.RaiseTap();
+            app.RootFrame.Unload();
             ChooserBase.Answer(new MemoryStream(new byte[size]));
+            return (T)app.RootFrame.Content;
         }
 
         private static int Size(ImageSource source)

@@ -19,6 +19,8 @@ namespace IDTemplate
         public Business()
         {
             InitializeComponent();
+            photo.Completed += new EventHandler<PhotoResult>(photoChooserTask_Completed);
+            cct.Completed += new EventHandler<PhotoResult>(cct_Completed);
         }
 
         private void image1_Tap(object sender, GestureEventArgs e)

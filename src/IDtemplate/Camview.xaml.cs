@@ -15,12 +15,11 @@ namespace IDTemplate
         public Camview()
         {
             InitializeComponent();
+            cct.Completed += new EventHandler<PhotoResult>(cct_Completed);
         }
 
         private void image1_Tap(object sender, GestureEventArgs e)
         {
-            cct.Completed -= new EventHandler<PhotoResult>(cct_Completed);
-            cct.Completed += new EventHandler<PhotoResult>(cct_Completed);
             try
             {
                 cct.Show();

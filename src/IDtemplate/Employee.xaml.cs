@@ -21,6 +21,8 @@ namespace IDTemplate
         public Employee()
         {
             InitializeComponent();
+            photo.Completed += new EventHandler<PhotoResult>(photoChooserTask_Completed);
+            cct.Completed += new EventHandler<PhotoResult>(cct_Completed);
         }
 
         private void textBox5_Tap(object sender, GestureEventArgs e)

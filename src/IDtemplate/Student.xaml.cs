@@ -23,6 +23,9 @@ namespace IDTemplate
         public Student()
         {
             InitializeComponent();
+            photo.Completed += new EventHandler<PhotoResult>(photoChooserTask_Completed);
+            image.Completed += new EventHandler<PhotoResult>(imageChooserTask_Completed);
+            cct.Completed += new EventHandler<PhotoResult>(cct_Completed);
         }
 
         private void textBox5_Tap(object sender, GestureEventArgs e)
