@@ -32,7 +32,7 @@ namespace IDTemplate
             {
                 cct.Show();
             }
-            catch (System.InvalidOperationException ex)
+            catch (System.InvalidOperationException)
             {
                 MessageBox.Show("An error occurred.");
             }
@@ -71,7 +71,7 @@ namespace IDTemplate
                 photo.Completed -= new EventHandler<PhotoResult>(photoChooserTask_Completed);
                 photo.Completed += new EventHandler<PhotoResult>(photoChooserTask_Completed);
             }
-            catch (System.InvalidOperationException ex)
+            catch (System.InvalidOperationException)
             {
                 MessageBox.Show("An error occurred.");
             }

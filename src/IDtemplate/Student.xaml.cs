@@ -56,7 +56,7 @@ namespace IDTemplate
             {
                 cct.Show();
             }
-            catch (System.InvalidOperationException ex)
+            catch (System.InvalidOperationException)
             {
                 MessageBox.Show("An error occurred.");
             }
@@ -101,7 +101,7 @@ namespace IDTemplate
                 photo.Completed -= new EventHandler<PhotoResult>(photoChooserTask_Completed);
                 photo.Completed += new EventHandler<PhotoResult>(photoChooserTask_Completed);
             }
-            catch (System.InvalidOperationException ex)
+            catch (System.InvalidOperationException)
             {
                 MessageBox.Show("An error occurred.");
             }
@@ -115,7 +115,7 @@ namespace IDTemplate
                 image.Completed -= new EventHandler<PhotoResult>(imageChooserTask_Completed);
                 image.Completed += new EventHandler<PhotoResult>(imageChooserTask_Completed);
             }
-            catch (System.InvalidOperationException ex)
+            catch (System.InvalidOperationException)
             {
                 MessageBox.Show("An error occurred.");
             }
