@@ -33,7 +33,7 @@ namespace Xaml
             foreach (XElement element in elements)
             {
                 string xmlns = element.Name.NamespaceName;
-                string type = (xmlns.StartsWith("clr-namespace:") ? xmlns.Substring(14).Split(';')[0] : "System.Windows.Controls") + "." + element.Name.LocalName;
+                string type = (xmlns.StartsWith("clr-namespace:") ? xmlns.Split(':', ';')[1] : "System.Windows.Controls") + "." + element.Name.LocalName;
                 string variable = Variable(element, elements);
                 fields.AppendLine($"        internal global::{type} {variable};");
                 body.AppendLine($"            {variable} = new global::{type}();");
